@@ -69,6 +69,17 @@ namespace SINGLEELib {
             m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)obj;
         }
 
+        public void Finalize() {
+            if (m_ConnectionPoint == null) {
+                return;
+            }
+            foreach (_DSingleeEvents_SinkHelper sinkHelper in m_aEventSinkHelpers) {
+                m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+            }
+            System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+            m_ConnectionPoint = null;
+        }
+
         public void Dispose() {
             Finalize();
             System.GC.SuppressFinalize(this);
@@ -139,5 +150,37 @@ namespace SINGLEELib {
             | System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispIdAttribute(-552)]
         void AboutBox();
+    }
+
+
+    /// <summary>
+    /// _DSingleeEvents
+    /// </summary>
+    [System.Runtime.InteropServices.ComImportAttribute()]
+    [System.Runtime.InteropServices.GuidAttribute("F9D5C4F6-7F3B-11D2-96FD-00400520989E")]
+    [System.Runtime.InteropServices.InterfaceTypeAttribute(
+        (short)2)]
+    public interface _DSingleeEvents {
+    }
+
+
+    /// <summary>
+    /// _DSingleeEvents_Event
+    /// </summary>
+    [System.Runtime.InteropServices.ComVisibleAttribute(false)]
+    [System.Runtime.InteropServices.ComEventInterfaceAttribute(
+        typeof(_DSingleeEvents), typeof(_DSingleeEvents_EventProvider))]
+    public interface _DSingleeEvents_Event {
+    }
+
+
+    /// <summary>
+    /// Singlee
+    /// </summary>
+    [System.Runtime.InteropServices.ComImportAttribute()]
+    [System.Runtime.InteropServices.GuidAttribute("F9D5C4F5-7F3B-11D2-96FD-00400520989E")]
+    [System.Runtime.InteropServices.CoClassAttribute(typeof(SingleeClass))]
+    public interface Singlee
+        : _DSinglee, _DSingleeEvents_Event {
     }
 }
