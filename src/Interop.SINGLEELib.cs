@@ -92,9 +92,9 @@ namespace SINGLEELib {
     /// </summary>
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.ClassInterfaceAttribute(
-        (short)0)]
+        System.Runtime.InteropServices.ClassInterfaceType.None)]
     [System.Runtime.InteropServices.TypeLibTypeAttribute(
-        (short)34)]
+        System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate | System.Runtime.InteropServices.TypeLibTypeFlags.FControl)]
     [System.Runtime.InteropServices.GuidAttribute("F9D5C4F7-7F3B-11D2-96FD-00400520989E")]
     [System.Runtime.InteropServices.ComSourceInterfaces("SINGLEELib._DSingleeEvents\0\0")]
     public class SingleeClass
@@ -128,12 +128,12 @@ namespace SINGLEELib {
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("F9D5C4F5-7F3B-11D2-96FD-00400520989E")]
     [System.Runtime.InteropServices.InterfaceTypeAttribute(
-        (short)2)]
+        System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
     [System.Runtime.InteropServices.TypeLibTypeAttribute(
-        (short)4112)]
+        System.Runtime.InteropServices.TypeLibTypeFlags.FHidden | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
     public interface _DSinglee {
         /// <summary>
-        /// InterfaceType 2 makes this dispatch-only, so calls go through IDispatch by DispId. The
+        /// InterfaceIsIDispatch makes this dispatch-only, so calls go through IDispatch by DispId. The
         /// DispIds here and on SingleeClass must match the control's.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImplAttribute(
@@ -159,7 +159,7 @@ namespace SINGLEELib {
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("F9D5C4F6-7F3B-11D2-96FD-00400520989E")]
     [System.Runtime.InteropServices.InterfaceTypeAttribute(
-        (short)2)]
+        System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
     public interface _DSingleeEvents {
     }
 
