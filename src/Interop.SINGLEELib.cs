@@ -31,7 +31,6 @@ namespace SINGLEELib {
         private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
 
         private void Init() {
-			System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint = null;
 			System.Guid eventsGuid;
 			// The Guid(byte[]) constructor needs exactly 16 bytes. These bytes are in
 			// System.Guid's own byte layout and identify the events interface to connect to.
@@ -54,10 +53,9 @@ namespace SINGLEELib {
             guidBytes[15] = 158;
             eventsGuid = new System.Guid(guidBytes);
             // FindConnectionPoint is declared without PreserveSig, so if the container has no
-            // connection point for this IID, a COMException is thrown rather than connectionPoint
+            // connection point for this IID, a COMException is thrown rather than m_ConnectionPoint
             // being left null.
-            m_ConnectionPointContainer.FindConnectionPoint(ref eventsGuid, out connectionPoint);
-            m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)connectionPoint;
+            m_ConnectionPointContainer.FindConnectionPoint(ref eventsGuid, out m_ConnectionPoint);
             // Holds the sink helpers created for subscriptions, each carrying its own cookie.
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
